@@ -61,24 +61,22 @@ public unsafe class FilterTests
 	[Fact]
 	public void NullOwnerStillShowsAndDisposes()
 	{
-		GUIDlgSafe safe = new GUIDlgSafe();
-		WaitFrm wait = new WaitFrm();
+		Form[] dialogs = { new GUIDlgSafe(), new WaitFrm(), new GUIDlgSafe(), new WaitFrm() };
 		IMessageFilter[] filters =
 		{
-			new V001::APMPGUI.LSMessageFilter(null, safe),
-			new V001::APMPGUI.LSPreMessage(null, wait),
-			new V002::APMPGUI.LSMessageFilter(null, safe),
-			new V002::APMPGUI.LSPreMessage(null, wait),
+			new V001::APMPGUI.LSMessageFilter(null, (GUIDlgSafe)dialogs[0]),
+			new V001::APMPGUI.LSPreMessage(null, (WaitFrm)dialogs[1]),
+			new V002::APMPGUI.LSMessageFilter(null, (GUIDlgSafe)dialogs[2]),
+			new V002::APMPGUI.LSPreMessage(null, (WaitFrm)dialogs[3]),
 		};
-		foreach (IMessageFilter filter in filters)
+		for (int i = 0; i < filters.Length; i++)
 		{
 			Message show = Message.Create(IntPtr.Zero, 2035, IntPtr.Zero, IntPtr.Zero);
-			Assert.True(filter.PreFilterMessage(ref show));
-			((IDisposable)filter).Dispose();
-			((IDisposable)filter).Dispose();
+			Assert.True(filters[i].PreFilterMessage(ref show));
+			Assert.True(dialogs[i].Visible);
+			((IDisposable)filters[i]).Dispose();
+			((IDisposable)filters[i]).Dispose();
+			dialogs[i].Dispose();
 		}
-		Assert.True(safe.Visible && wait.Visible);
-		safe.Dispose();
-		wait.Dispose();
 	}
 }
