@@ -1,8 +1,5 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Microsoft.VisualC;
-using APMPGUI;
 
 namespace APMPGUI
 {
@@ -32,7 +29,6 @@ namespace APMPGUI
 			this.m_pLSOwner = null;
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool PreFilterMessage(ref System.Windows.Forms.Message m)
 		{
 			bool handled;
@@ -49,7 +45,7 @@ namespace APMPGUI
 			return result;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			// No finalizer exists, so release happens only through Dispose.
 			if (disposing)

@@ -17,7 +17,6 @@ namespace APMPGUI {
             // Clearing the pointer makes a repeated Dispose skip qgg.
             m_pLSOwner = null;
         }
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual bool PreFilterMessage(ref System.Windows.Forms.Message m) {
             bool handled = false;
             if (m.Msg == 2035) {
@@ -28,7 +27,7 @@ namespace APMPGUI {
             bool result = handled;
             return result;
         }
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+        protected virtual void Dispose(bool disposing) {
             if (disposing) {
                 ReleaseOwner();
             }

@@ -26,7 +26,6 @@ namespace APMPGUI
 			m_pLSOwner = null;
 		}
 
-		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public virtual bool PreFilterMessage(ref System.Windows.Forms.Message m)
 		{
 			bool e = false;
@@ -40,7 +39,7 @@ namespace APMPGUI
 			return result;
 		}
 
-		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
