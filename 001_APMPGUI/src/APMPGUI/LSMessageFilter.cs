@@ -31,8 +31,7 @@ namespace APMPGUI
 
 		public virtual bool PreFilterMessage(ref System.Windows.Forms.Message m)
 		{
-			bool handled;
-			handled = false;
+			bool handled = false;
 			// Returning true consumes the message, so it never reaches the window or later
 			// filters.
 			if (m.Msg == 2035)
@@ -40,9 +39,7 @@ namespace APMPGUI
 				handled = true;
 				this.FOwner.DoShowNormal();
 			}
-			bool result;
-			result = handled;
-			return result;
+			return handled;
 		}
 
 		protected virtual void Dispose(bool disposing)

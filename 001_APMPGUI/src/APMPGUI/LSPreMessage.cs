@@ -24,8 +24,7 @@ namespace APMPGUI {
                 handled = true;
                 m_pOwner.DoShowNormal();
             }
-            bool result = handled;
-            return result;
+            return handled;
         }
         protected virtual void Dispose(bool disposing) {
             if (disposing) {
@@ -34,7 +33,7 @@ namespace APMPGUI {
         }
         public void Dispose() {
             Dispose(true);
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
         }
     }
 }

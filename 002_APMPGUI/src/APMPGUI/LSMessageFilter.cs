@@ -47,7 +47,6 @@ public class LSMessageFilter : IMessageFilter, IDisposable
 		if (disposing)
 		{
 			ReleaseOwner();
-			return;
 		}
 	}
 

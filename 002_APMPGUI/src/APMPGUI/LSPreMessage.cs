@@ -28,15 +28,14 @@ namespace APMPGUI
 
 		public virtual bool PreFilterMessage(ref System.Windows.Forms.Message m)
 		{
-			bool e = false;
+			bool handled = false;
 			// Returning true consumes the message, so it is never dispatched to its target window.
 			if (m.Msg == 2035)
 			{
-				e = true;
+				handled = true;
 				m_pOwner.DoShowNormal();
 			}
-			bool result = e;
-			return result;
+			return handled;
 		}
 
 		protected virtual void Dispose(bool disposing)
