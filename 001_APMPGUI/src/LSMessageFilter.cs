@@ -12,12 +12,12 @@ public partial class LSMessageFilter : IMessageFilter, IDisposable
     /// </summary>
     private unsafe void ReleaseNativeObjects()
     {
-        if (m_pDropStringList != (TLSStringList*)0)
+        if (m_pDropStringList != null)
             Module1.rks(m_pDropStringList);
-        m_pDropStringList = (TLSStringList*)0;
-        if (m_pLSOwner != (TLSOwner*)0)
+        m_pDropStringList = null;
+        if (m_pLSOwner != null)
             Module1.rhz(m_pLSOwner);
-        m_pLSOwner = (TLSOwner*)0;
+        m_pLSOwner = null;
     }
 
     protected virtual void Dispose(bool disposing)
