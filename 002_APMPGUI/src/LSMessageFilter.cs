@@ -15,7 +15,7 @@ using CGLib;
        unsafe private TLSStringList* m_pDropStringList;
        unsafe private TLSOwner* m_pLSOwner;
 
-       unsafe private void txz()
+       unsafe private void ReleaseNativeObjects()
        {
            if (m_pDropStringList != null) Module1.srg(m_pDropStringList);
            // Cleared after release so that a repeated Dispose skips it instead of freeing it
@@ -30,7 +30,7 @@ using CGLib;
            // Only explicit Dispose frees the native pointers; the false path releases nothing.
            if (disp)
            {
-               txz();
+               ReleaseNativeObjects();
            }
        }
 
